@@ -1,0 +1,84 @@
+using UnityEngine;
+using System;
+using System.Net;
+using System.IO;
+using System.Text;
+using System.Text.RegularExpressions;
+
+public class NistTime
+{
+	/// <summary>
+	/// Blocks on the network and returns DateTime.MinValue when the status is not OK.
+	/// </summary>
+	public static DateTime GetNistTime()
+	{
+		UIController.ShowWait(15f, null, null, null, false);
+		DateTime dateTime = DateTime.MinValue;
+		HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create("http://nist.time.gov/actualtime.cgi?lzbc=siqm9b");
+		httpWebRequest.Method = "GET";
+		httpWebRequest.Accept = "text/html, application/xhtml+xml, */*";
+		httpWebRequest.UserAgent = "Mozilla/5.0 (compatible; MSIE 10.0; Windows NT 6.1; Trident/6.0)";
+		httpWebRequest.ContentType = "application/x-www-form-urlencoded";
+		httpWebRequest.CachePolicy = new System.Net.Cache.RequestCachePolicy(System.Net.Cache.RequestCacheLevel.NoCacheNoStore);
+		HttpWebResponse httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
+		if (httpWebResponse.StatusCode == HttpStatusCode.OK)
+		{
+			StreamReader streamReader = new StreamReader(httpWebResponse.GetResponseStream());
+			string input = streamReader.ReadToEnd();
+			string value = Regex.Match(input, "(?<=\\btime=\")[^\"]*").Value;
+			// The time attribute is read as microseconds: 1,500,000 becomes 1,500 ms. The result
+			// has an unspecified Kind.
+			double milliseconds = (double)System.Convert.ToInt64(value) / 1000.0;
+			dateTime = new DateTime(1970, 1, 1).AddMilliseconds(milliseconds);
+		}
+		UIController.ClosePopUp();
+		return dateTime;
+	}
+
+	public static string HourSession(int hour)
+	{
+		DateTime nistTime = GetNistTime();
+		DateTime dateTime = new DateTime(nistTime.Ticks);
+		int value = 0;
+		if (hour != 1)
+		{
+		    // Rounds down to a multiple of hour: with hour 6, 14:xx becomes 12:xx. An hour of zero
+		    // throws DivideByZeroException.
+		    value = dateTime.Hour % hour;
+		    nistTime = nistTime.AddHours(-value);
+		}
+		// The key is the hour followed by the year, with no day, so it repeats every day.
+		return Base64Encode(nistTime.Hour.ToString() + nistTime.Year);
+	}
+
+	public static string DaySession(int day)
+	{
+		DateTime nistTime = GetNistTime();
+		DateTime dateTime = new DateTime(nistTime.Ticks);
+		int value = 0;
+		if (day != 1)
+		{
+		    value = dateTime.Day % day;
+		    nistTime = nistTime.AddDays(-value);
+		}
+		// The month is left out, so the same day number in another month gives the same key.
+		return Base64Encode(nistTime.Day.ToString() + nistTime.Year);
+	}
+
+	public static string Base64Encode(string plainText)
+	{
+		byte[] bytes = System.Text.Encoding.UTF8.GetBytes(plainText);
+		return System.Convert.ToBase64String(bytes);
+	}
+
+	private DateTime FromUnixTime(long unixTime)
+	{
+		return new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(unixTime);
+	}
+
+	private long ToUnixTime(DateTime date)
+	{
+		DateTime d = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+		return System.Convert.ToInt64((date - d).TotalSeconds);
+	}
+}
