@@ -7,6 +7,7 @@ using System.Text.RegularExpressions;
 
 public class NistTime
 {
+	public static string timeUrl = "http://nist.time.gov/actualtime.cgi?lzbc=siqm9b";
 	/// <summary>
 	/// Blocks on the network and returns DateTime.MinValue when the status is not OK.
 	/// </summary>
@@ -14,7 +15,7 @@ public class NistTime
 	{
 		UIController.ShowWait(15f, null, null, null, false);
 		DateTime dateTime = DateTime.MinValue;
-		HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create("http://nist.time.gov/actualtime.cgi?lzbc=siqm9b");
+		HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(timeUrl);
 		httpWebRequest.Method = "GET";
 		httpWebRequest.Accept = "text/html, application/xhtml+xml, */*";
 		httpWebRequest.UserAgent = "Mozilla/5.0 (compatible; MSIE 10.0; Windows NT 6.1; Trident/6.0)";
