@@ -1,0 +1,6 @@
+public class ModuleData
+{
+	public int moduleId;
+	public int moduleLevel;
+	public float modulePower;
+}
