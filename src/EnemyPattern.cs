@@ -1,0 +1,7 @@
+public enum EnemyPattern
+{
+	Standard,
+	Support,
+	SwirlGreen,
+	Elite_RedLaser2
+}

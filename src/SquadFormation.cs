@@ -1,0 +1,8 @@
+public class SquadFormation
+{
+	public enum Type
+	{
+		Line,
+		Wedge
+	}
+}

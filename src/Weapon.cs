@@ -1,0 +1,6 @@
+/// <summary>
+/// A platform turret's weapon. Only its type is used.
+/// </summary>
+public class Weapon
+{
+}
