@@ -29,7 +29,7 @@ public class GameController : MonoBehaviour
 
 	/// <summary>
 	/// Moves on to the next sub-sector, after sub-sector 6 to the next sector (unlocking it),
-	/// posts the achievements the win earns and saves. Secret runs do not move the campaign on.
+	/// posts the achievements the win earns and saves.
 	/// </summary>
 	public static void WinGame()
 	{
@@ -49,20 +49,17 @@ public class GameController : MonoBehaviour
 		{
 			Achievement.AchievementComplete(Achievement.AchievementType.A2SecretMission);
 		}
-		else if (!ProfileController.secretBoss && !ProfileController.secretRaid)
+		if (ProfileController.SubSector < 6)
 		{
-			if (ProfileController.SubSector < 6)
+			ProfileController.SubSector++;
+		}
+		else
+		{
+			ProfileController.SetSector(ProfileController.SectorId + 1);
+			ProfileController.SubSector = 1;
+			if (ProfileController.SectorsUnlocked < ProfileController.SectorId)
 			{
-				ProfileController.SubSector++;
-			}
-			else
-			{
-				ProfileController.SetSector(ProfileController.SectorId + 1);
-				ProfileController.SubSector = 1;
-				if (ProfileController.SectorsUnlocked < ProfileController.SectorId)
-				{
-					ProfileController.SectorsUnlocked = ProfileController.SectorId;
-				}
+				ProfileController.SectorsUnlocked = ProfileController.SectorId;
 			}
 		}
 		if (ProfileController.SectorsUnlocked >= 5)

@@ -49,7 +49,8 @@ public static class UIController
 		waitPopup.SetActive(false);
 		waitTimeOut = null;
 		KJTime.Remove(WaitTimeOut);
-		storyPanel.gameObject.SetActive(false);
+		// Deactivate also stops the panel's typing timer.
+		storyPanel.SendMessage("Deactivate");
 	}
 
 	public static void UpdateCurrency()
