@@ -1,0 +1,40 @@
+using System;
+using System.Text;
+using Xunit;
+
+public class NistTimeTests : GameTest
+{
+	[Fact]
+	public void NistTimeIsThisMachinesUtcTime()
+	{
+		using (TimeServer server = new TimeServer())
+		{
+			NistTime.timeUrl = server.Url;
+			Assert.InRange((NistTime.GetNistTime() - DateTime.UtcNow).TotalSeconds, -3, 3);
+		}
+	}
+
+	[Theory]
+	[InlineData(true, 1)]
+	[InlineData(true, 5)]
+	[InlineData(true, 24)]
+	[InlineData(false, 1)]
+	[InlineData(false, 7)]
+	public void SessionIsTheBase64OfTheRoundedHourOrDayAndTheYear(bool hours, int period)
+	{
+		using (TimeServer server = new TimeServer())
+		{
+			NistTime.timeUrl = server.Url;
+			DateTime before = DateTime.UtcNow;
+			string session = hours ? NistTime.HourSession(period) : NistTime.DaySession(period);
+			Assert.Contains(session, new[] { Session(before, hours, period), Session(DateTime.UtcNow, hours, period) });
+		}
+	}
+
+	static string Session(DateTime time, bool hours, int period)
+	{
+		DateTime day = time.AddDays(-(time.Day % period));
+		string text = hours ? time.Hour / period * period + "" + time.Year : day.Day + "" + day.Year;
+		return Convert.ToBase64String(Encoding.UTF8.GetBytes(text));
+	}
+}
