@@ -599,6 +599,7 @@ public class WaveController
         if(!hasPlatformList)
         {
             platformIndex =0;
+            platformList.Clear();
             platformPatterns = new List<PlatformPattern>(PlatformPattern.allPatterns);
             int size = platformPatterns.Count;
             for(int index=0; index<size;index++)

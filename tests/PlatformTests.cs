@@ -23,6 +23,15 @@ public class PlatformTests : SectorTest
 		Assert.Contains("A11ClearPlatform", AchievementManager.posted);
 	}
 
+	[Fact]
+	public void EachPlatformSectorDrawsItsOwnPlatformOrder()
+	{
+		Play(2, 3);
+		PlayerLoop.Clear();
+		Play(5, 3);
+		Assert.Equal(PlatformPattern.allPatterns.Count, WaveController.platformList.Count);
+	}
+
 	[Theory]
 	[InlineData(PlatformData.TurretType.standard, false, 3, -50)]
 	[InlineData(PlatformData.TurretType.standard2, true, 10, -150)]
