@@ -12,7 +12,7 @@ namespace UnityEngine
 	/// </summary>
 	public static class PlayerPrefs
 	{
-		static string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "unity3d-standin", "playerprefs.txt");
+		static string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.DoNotVerify), "unity3d-standin", "playerprefs.txt");
 		static Dictionary<string, object> _values;
 
 		// A host setting; a new file is read afresh.
