@@ -7,12 +7,17 @@ public class SplashController : MonoBehaviour
 {
 	private void Start()
 	{
+		BuildTables();
+		DataController.CheckAndLoad();
+	}
+
+	public static void BuildTables()
+	{
 		BGGraphics.Initialize();
 		BossPattern.Initialize();
 		TutorialData.Initialize();
 		Achievement.Initialize();
 		StoryPair.Initialize();
 		PlatformPattern.Initialize();
-		DataController.CheckAndLoad();
 	}
 }

@@ -27,10 +27,7 @@ public class BootTests : ProfileTest
 	[Fact]
 	public void SignedInPlayerLoadsFromTheServerAndGoesToLevel2AfterTheLoginDelay()
 	{
-		SocialController.id = "fb7";
-		MakeProfile();
-		GameServer.Request(DataController.EncodedBigData("save"));
-		ProfileController.Reset();
+		KeepOnServer("fb7");
 		SocialController.id = "0";
 		AccessToken.CurrentAccessToken = new AccessToken("fb7");
 		new GameObject("Splash").AddComponent<SplashController>();

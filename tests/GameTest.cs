@@ -28,12 +28,7 @@ public abstract class GameTest : IDisposable
 		Collectable.CargoSpawned = false;
 		EnemyUnit.allActive.Clear();
 		UnityEngine.Random.seed = 7;
-		BGGraphics.Initialize();
-		BossPattern.Initialize();
-		TutorialData.Initialize();
-		Achievement.Initialize();
-		StoryPair.Initialize();
-		PlatformPattern.Initialize();
+		SplashController.BuildTables();
 		ProfileController.Reset();
 	}
 

@@ -17,6 +17,17 @@ public abstract class ProfileTest : GameTest
 		SocialController.sessionID = null;
 	}
 
+	/// <summary>
+	/// The server keeps the sample profile for id; the local profile is a new player's again.
+	/// </summary>
+	protected static void KeepOnServer(string id)
+	{
+		SocialController.id = id;
+		MakeProfile();
+		GameServer.Request(DataController.EncodedBigData("save"));
+		ProfileController.Reset();
+	}
+
 	protected static void MakeProfile()
 	{
 		ProfileController p = ProfileController.Singleton;

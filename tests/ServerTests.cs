@@ -27,10 +27,7 @@ public class ServerTests : ProfileTest
 	[Fact]
 	public void RivalWithAFacebookIdIsDecodedAndUpdatesTheFriendsShip()
 	{
-		SocialController.id = "f1";
-		MakeProfile();
-		GameServer.Request(DataController.EncodedBigData("save"));
-		ProfileController.Reset();
+		KeepOnServer("f1");
 		SocialController.id = "me";
 		FriendItem friend = new FriendItem { id = "f1" };
 		SocialController.allAmazonFriendList.Add(friend);
