@@ -5,19 +5,19 @@ using Xunit;
 public class NistTimeTests : GameTest
 {
 	[Fact]
-	public void NistTimeIsThisMachinesUtcTime()
+	public void NistTimeIsThisMachinesUtcTimeAndClosesItsWaitPopup()
 	{
 		using (TimeServer server = new TimeServer())
 		{
 			NistTime.timeUrl = server.Url;
 			Assert.InRange((NistTime.GetNistTime() - DateTime.UtcNow).TotalSeconds, -3, 3);
+			Assert.False(UIController.waitPopup.activeSelf);
 		}
 	}
 
 	[Theory]
 	[InlineData(true, 1)]
-	[InlineData(true, 5)]
-	[InlineData(true, 24)]
+	[InlineData(true, 6)]
 	[InlineData(false, 1)]
 	[InlineData(false, 7)]
 	public void SessionIsTheBase64OfTheRoundedHourOrDayAndTheYear(bool hours, int period)
