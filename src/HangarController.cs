@@ -21,9 +21,6 @@ public class HangarController : MonoBehaviour
 		Singleton = this;
 	}
 
-	/// <summary>
-	/// backwards only picks the slide direction, which is not animated here.
-	/// </summary>
 	public void SwapTo(HangarController.PanelType panelType, bool backwards)
 	{
 		for (int i = 0; i < this.panels.Length; i++)

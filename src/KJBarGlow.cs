@@ -7,9 +7,6 @@ public class KJBarGlow : MonoBehaviour
 {
 	public float progress;
 
-	/// <summary>
-	/// instant skips the fill animation; nothing is animated here.
-	/// </summary>
 	public void SetProgress(float fraction, bool instant)
 	{
 		progress = fraction;

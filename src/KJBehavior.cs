@@ -6,9 +6,6 @@ using UnityEngine;
 /// </summary>
 public class KJBehavior : MonoBehaviour
 {
-	/// <summary>
-	/// Kept for the callers; every space runs on game time, nothing is paused.
-	/// </summary>
 	protected KJTime.SpaceType TimeSpaceType { get; set; }
 
 	protected float DeltaTime
@@ -43,12 +40,9 @@ public class KJBehavior : MonoBehaviour
 		KJTime.Add(function, time, repeat);
 	}
 
-	/// <summary>
-	/// A flash is found by its flashOn.
-	/// </summary>
 	protected void RemoveTimerOrFlash(KJTime.TimeDelegate function)
 	{
-		foreach (KJTime.TimeDelegate timer in timers.FindAll(t => t == function || (t.Target is Flash flash && flash.on == function)))
+		foreach (KJTime.TimeDelegate timer in timers.FindAll(t => t == function))
 		{
 			KJTime.Remove(timer);
 			timers.Remove(timer);

@@ -17,8 +17,7 @@ public static class UIController
 	private const float HeaderTime = 2.5f;
 
 	/// <summary>
-	/// The wait popup closes itself after time seconds and then calls onTimeOut. Parameters a and c
-	/// only ever get null.
+	/// The wait popup closes itself after time seconds and then calls onTimeOut.
 	/// </summary>
 	public static void ShowWait(float time, KJTime.TimeDelegate a = null, KJTime.TimeDelegate onTimeOut = null, KJTime.TimeDelegate c = null, bool flag = false)
 	{
@@ -63,6 +62,7 @@ public static class UIController
 	public static void ShowStory(int storyId)
 	{
 		CheckViews();
+		storyPanel.SendMessage("Deactivate");
 		storyPanel.Deploy(StoryPair.At(storyId));
 	}
 

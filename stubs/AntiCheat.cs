@@ -11,10 +11,5 @@ namespace CodeStage.AntiCheat.ObscuredTypes
 			obscured.value = value;
 			return obscured;
 		}
-
-		public static implicit operator int(ObscuredInt obscured)
-		{
-			return obscured.value;
-		}
 	}
 }

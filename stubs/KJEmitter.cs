@@ -2,7 +2,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Every Set... keeps its values in the fields below. A burst hands the emitter back to its pool
+/// Every Set... keeps its values in the fields below. Deploy and Explode take the particles' sprite
+/// id from the graphic type (spriteId). A burst hands the emitter back to its pool
 /// (inactive) once its particles' lifetime has passed; Terminate() does it at once.
 /// </summary>
 public class KJEmitter : MonoBehaviour
@@ -30,6 +31,7 @@ public class KJEmitter : MonoBehaviour
 	public float motionConverge;
 
 	public bool isRunning;
+	public int spriteId;
 	public Vector3 burstDirection;
 
 	GameObject objectLink;
@@ -83,6 +85,7 @@ public class KJEmitter : MonoBehaviour
 	{
 		isRunning = true;
 		isBursting = false;
+		spriteId = KJParticleGraphic.GetSpriteIdFor(graphic);
 	}
 
 	public void Terminate()
@@ -96,6 +99,7 @@ public class KJEmitter : MonoBehaviour
 	{
 		isRunning = true;
 		isBursting = true;
+		spriteId = KJParticleGraphic.GetSpriteIdFor(graphic);
 		burstDirection = direction;
 		transform.position = position;
 		burstTime = 0;

@@ -17,16 +17,13 @@ public class tk2dSprite : MonoBehaviour
 public class tk2dSpriteAnimator : MonoBehaviour
 {
 	public string clipName;
-	public bool isPlaying;
 
 	public void Play(string clipName)
 	{
 		this.clipName = clipName;
-		isPlaying = true;
 	}
 
 	public void Stop()
 	{
-		isPlaying = false;
 	}
 }

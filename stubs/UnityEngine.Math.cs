@@ -113,13 +113,11 @@ namespace UnityEngine
 
 	public static class Random
 	{
-		static int _seed = System.Environment.TickCount;
-		static System.Random generator = new System.Random(_seed);
+		static System.Random generator = new System.Random();
 
 		public static int seed
 		{
-			get { return _seed; }
-			set { _seed = value; generator = new System.Random(value); }
+			set { generator = new System.Random(value); }
 		}
 
 		// In 0..1, both ends included: 2^24 + 1 steps, each an exact float.

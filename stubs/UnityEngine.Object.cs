@@ -9,20 +9,12 @@ namespace UnityEngine
 	{
 		internal bool destroyed;
 
-		public static void Destroy(Object obj)
+		public static void Destroy(GameObject gameObject)
 		{
-			if (obj is GameObject)
-			{
-				GameObject gameObject = (GameObject)obj;
-				GameObject.scene.Remove(gameObject);
-				foreach (Component component in gameObject.components)
-					component.destroyed = true;
-			}
-			else
-			{
-				((Component)obj).gameObject.components.Remove((Component)obj);
-			}
-			obj.destroyed = true;
+			GameObject.scene.Remove(gameObject);
+			foreach (Component component in gameObject.components)
+				component.destroyed = true;
+			gameObject.destroyed = true;
 		}
 
 		// Scenes are not loaded, so every object outlives them already.
@@ -71,11 +63,6 @@ namespace UnityEngine
 		public void SendMessage(string methodName)
 		{
 			gameObject.SendMessage(methodName);
-		}
-
-		public void SendMessage(string methodName, object value)
-		{
-			gameObject.SendMessage(methodName, value);
 		}
 	}
 

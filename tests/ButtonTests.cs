@@ -45,12 +45,12 @@ public class ButtonTests : UITest
 		ButtonFlashBehavior button = MakeButton(4);
 		button.onPress = onPress;
 		Frames(1);
-		button.SendMessage("OnPress", true);
+		button.gameObject.SendMessage("OnPress", true);
 		Assert.Equal(onPress ? 4 : -1, Application.requestedLevel);
 		Application.requestedLevel = -1;
 		RunFor(0.3f);
-		button.SendMessage("OnPress", false);
-		button.SendMessage("OnClick");
+		button.gameObject.SendMessage("OnPress", false);
+		button.gameObject.SendMessage("OnClick");
 		Assert.Equal(onPress ? -1 : 4, Application.requestedLevel);
 	}
 
@@ -63,10 +63,10 @@ public class ButtonTests : UITest
 		button.hasTapRange = true;
 		button.sizeReaction = true;
 		Frames(1);
-		button.SendMessage("OnPress", true);
+		button.gameObject.SendMessage("OnPress", true);
 		RunFor(1f);
 		Input.mousePosition = new Vector3(drag, 0, 0);
-		button.SendMessage("OnPress", false);
+		button.gameObject.SendMessage("OnPress", false);
 		RunFor(1f);
 		Assert.Equal(scale, button.transform.localScale.x, 2);
 	}

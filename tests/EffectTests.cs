@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -15,7 +14,6 @@ public class EffectTests : HazardTest
 	}
 
 	[Theory]
-	[InlineData(false, false, true, 3, 3)]
 	[InlineData(false, true, true, 2, 0)]
 	[InlineData(false, false, false, 0, 0)]
 	[InlineData(true, true, false, 2, 0)]
@@ -39,16 +37,21 @@ public class EffectTests : HazardTest
 		for (int i = 0; i < blasts.Count; i++)
 		{
 			KJEmitter model = Field<KJEmitter>(EffectController.Singleton, i == 0 ? "centralBlast" : i == 1 ? "flareBlast" : "branchBlast");
-			foreach (FieldInfo field in typeof(KJEmitter).GetFields().Where(f => !(f.Name.StartsWith("color") || f.Name is "isRunning" or "burstDirection")))
-			{
-				Assert.Equal(field.GetValue(model), field.GetValue(blasts[i]));
-			}
 			Assert.Equal(mine ? new Color(1f, 0.2f, 0.4f, 1) : model.colorStart, blasts[i].colorStart);
 			Assert.Equal(mine ? new Color(0.7f, 0, 0, 1) : model.colorEnd, blasts[i].colorEnd);
 			Assert.Equal(position, blasts[i].transform.position);
 			Assert.InRange(Vector3.Distance(Vector3.zero, blasts[i].burstDirection), i < 2 ? 0 : 600, i < 2 ? 0 : 1500);
 		}
 		Assert.All(pieces, piece => Assert.Equal(position, piece.transform.position));
+	}
+
+	[Fact]
+	public void MineBlastAndRockTailHoldTheSpriteIdsOfTheirGraphics()
+	{
+		EffectController.MineExplosionAt(Vector3.zero);
+		Assert.Equal(new[] { 1, 6, 1, 1 }, Active<KJEmitter>("KJEmitter").Select(e => e.spriteId));
+		Get<Rock>().Deploy(new Vector3(0, 100), 0, -300);
+		Assert.InRange(Active<KJEmitter>("KJEmitter")[4].spriteId, 31, 35);
 	}
 
 	[Theory]

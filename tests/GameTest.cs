@@ -15,6 +15,7 @@ public abstract class GameTest : IDisposable
 	protected GameTest()
 	{
 		PlayerLoop.Clear();
+		Directory.CreateDirectory(Path.GetDirectoryName(PrefsFile));
 		PlayerPrefs.filePath = PrefsFile;
 		PlayerPrefs.DeleteAll();
 		AccessToken.CurrentAccessToken = null;

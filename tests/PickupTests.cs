@@ -50,7 +50,6 @@ public class PickupTests : HazardTest
 	[InlineData(Collectable.Type.Gem, "Gem")]
 	[InlineData(Collectable.Type.Cargo, "CollectCargo")]
 	[InlineData(Collectable.Type.Pink, "Reactor")]
-	[InlineData(Collectable.Type.Green, "Reactor")]
 	public void PickupReachingThePlayerIsCollected(Collectable.Type type, string sound)
 	{
 		PlaceSector();

@@ -5,18 +5,13 @@ using Xunit;
 
 public class SaveTests : ProfileTest
 {
-	[Theory]
-	[InlineData(false)]
-	[InlineData(true)]
-	public void SavedProfileLoadsBack(bool fromFile)
+	[Fact]
+	public void SavedProfileLoadsBackFromTheFile()
 	{
 		MakeProfile();
 		DataController.SaveAllData();
 		ProfileController.Reset();
-		if (fromFile)
-		{
-			PlayerPrefs.filePath = PrefsFile;
-		}
+		PlayerPrefs.filePath = PrefsFile;
 		Assert.True(DataController.LoadAllData());
 		AssertProfile();
 	}

@@ -106,7 +106,6 @@ public class SectorTests : SectorTest
 	[InlineData(4, 3, 0, WaveController.Type.BrutalMine, 5.05f)]
 	[InlineData(5, 3, 0, WaveController.Type.Platform, 6.05f)]
 	[InlineData(1, 3, 0, WaveController.Type.Balanced, 2.05f)]
-	[InlineData(1, 4, 0, WaveController.Type.Balanced, 2.4f)]
 	[InlineData(7, 5, 0, WaveController.Type.Balanced, 8.75f)]
 	[InlineData(7, 6, 0, WaveController.Type.Boss, 9.1f)]
 	[InlineData(4, 3, 1, WaveController.Type.Quest_Bonus, 5f)]

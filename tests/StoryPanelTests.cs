@@ -36,6 +36,16 @@ public class StoryPanelTests : UITest
 	}
 
 	[Fact]
+	public void StoryShownOverAnotherStillTypesOneCharacterAFrame()
+	{
+		UIController.ShowStory(9);
+		Frames(3);
+		UIController.ShowStory(40);
+		Frames(4);
+		Assert.Equal("Mine", StoryText);
+	}
+
+	[Fact]
 	public void TypingSkipsColourTagsWhole()
 	{
 		Panel.Deploy(MakeStory(StoryCharacter.ENGINEER, "A [FF0000]B[-]"));

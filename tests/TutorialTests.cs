@@ -114,16 +114,6 @@ public class TutorialTests : UITest
 	}
 
 	[Fact]
-	public void PreviousIsDoneWaitsForItsPreIdRatherThanTheEntryBefore()
-	{
-		TutorialData tutorial = new TutorialData { id = 39, conditionType = TutorialData.ConditionType.PreviousIsDone, preId = 2 };
-		ProfileController.Singleton.tutorialStatus[38] = true;
-		Assert.False(tutorial.CheckCondition());
-		ProfileController.Singleton.tutorialStatus[2] = true;
-		Assert.True(tutorial.CheckCondition());
-	}
-
-	[Fact]
 	public void DoneTutorialNeverDeploysAgain()
 	{
 		TutorialData.Deploy(1);

@@ -25,9 +25,9 @@ public abstract class UITest : GameTest
 
 	protected static void Click(Component button)
 	{
-		button.SendMessage("OnPress", true);
-		button.SendMessage("OnPress", false);
-		button.SendMessage("OnClick");
+		button.gameObject.SendMessage("OnPress", true);
+		button.gameObject.SendMessage("OnPress", false);
+		button.gameObject.SendMessage("OnClick");
 	}
 
 	protected static ButtonFlashBehavior MakeButton(int scene = -1)
