@@ -48,8 +48,7 @@ public class BossPattern
 	public string name = "Boss name ";
 	
 	/// <summary>
-	/// Every construction, including the temporary one in GetBossPatternForLevel, is added to
-	/// allPatterns; there is no removal.
+	/// Every construction is added to allPatterns; there is no removal.
 	/// </summary>
 	public BossPattern()
 	{
@@ -867,10 +866,7 @@ public class BossPattern
 			
 		}
 		
-		// This placeholder is a real BossPattern, and its constructor appends it to allPatterns,
-		// so each call grows allPatterns with a default "Boss name " entry (minLevel 0, maxLevel
-		// int.MaxValue) that passes the range test on later calls.
-		BossPattern pattern = new BossPattern();
+		BossPattern pattern = null;
 		
 		// Boss family rotates with sector id modulo 6: 1 destroyer, 2 crusher, 3 guardian, 4
 		// omega, 5 arbiter, 0 orbital. For example, sector 14 gives 14 % 6 = 2, a crusher.

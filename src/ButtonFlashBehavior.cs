@@ -222,7 +222,7 @@ public class ButtonFlashBehavior : KJNGUIButtonFunction {
 		
 	void RunPressCooldown ()
 	{
-		pressCooldown -=Time.deltaTime;
+		pressCooldown -=DeltaTime;
 		if(pressCooldown < 0f)
 		{
 			pressCooldown = 0f;

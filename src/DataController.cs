@@ -233,7 +233,7 @@ public class DataController
 
         dataList.Add(new SocialData(tRaidLevel, (int)ProfileController.RaidLevel));
         dataList.Add(new SocialData(tRaidProgress, (int)ProfileController.RaidProgress));
-        dataList.Add(new SocialData(tMarkRaidTime, (float)ProfileController.MarkRaidTime));
+        dataList.Add(new SocialData(tMarkRaidTime, ProfileController.MarkRaidTime.ToString()));
 
         dataList.Add(new SocialData(tStats, EncodeStats()));
         dataList.Add(new SocialData(tModules, EncodeModules()));
@@ -418,7 +418,7 @@ public class DataController
         }
         else
         {
-            ProfileController.Rival = null;
+            ProfileController.Rival = new RivalData();
             return false;
         }
     }
@@ -733,7 +733,7 @@ public class DataController
             if ( item == null )
                 continue;
 
-            if ( i > 0 )
+            if ( codedString != string.Empty )
             {
                 codedString += MainDivider;
             }

@@ -9,7 +9,8 @@ public class NistTime
 {
 	public static string timeUrl = "http://nist.time.gov/actualtime.cgi?lzbc=siqm9b";
 	/// <summary>
-	/// Blocks on the network and returns DateTime.MinValue when the status is not OK.
+	/// Blocks on the network and returns DateTime.MinValue when the server can't be reached or the
+	/// status is not OK.
 	/// </summary>
 	public static DateTime GetNistTime()
 	{
@@ -21,7 +22,18 @@ public class NistTime
 		httpWebRequest.UserAgent = "Mozilla/5.0 (compatible; MSIE 10.0; Windows NT 6.1; Trident/6.0)";
 		httpWebRequest.ContentType = "application/x-www-form-urlencoded";
 		httpWebRequest.CachePolicy = new System.Net.Cache.RequestCachePolicy(System.Net.Cache.RequestCacheLevel.NoCacheNoStore);
-		HttpWebResponse httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
+		HttpWebResponse httpWebResponse;
+		try
+		{
+			httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
+		}
+		catch (WebException e)
+		{
+			if (e.Response != null)
+				e.Response.Close();
+			UIController.ClosePopUp();
+			return dateTime;
+		}
 		if (httpWebResponse.StatusCode == HttpStatusCode.OK)
 		{
 			StreamReader streamReader = new StreamReader(httpWebResponse.GetResponseStream());
@@ -32,6 +44,8 @@ public class NistTime
 			double milliseconds = (double)System.Convert.ToInt64(value) / 1000.0;
 			dateTime = new DateTime(1970, 1, 1).AddMilliseconds(milliseconds);
 		}
+		// Closing the response also closes the stream the reader was given.
+		httpWebResponse.Close();
 		UIController.ClosePopUp();
 		return dateTime;
 	}
@@ -48,8 +62,8 @@ public class NistTime
 		    value = dateTime.Hour % hour;
 		    nistTime = nistTime.AddHours(-value);
 		}
-		// The key is the hour followed by the year, with no day, so it repeats every day.
-		return Base64Encode(nistTime.Hour.ToString() + nistTime.Year);
+		// The key is the hour, the day of the year and the year.
+		return Base64Encode(nistTime.Hour.ToString() + nistTime.DayOfYear.ToString("000") + nistTime.Year);
 	}
 
 	public static string DaySession(int day)
@@ -62,8 +76,7 @@ public class NistTime
 		    value = dateTime.Day % day;
 		    nistTime = nistTime.AddDays(-value);
 		}
-		// The month is left out, so the same day number in another month gives the same key.
-		return Base64Encode(nistTime.Day.ToString() + nistTime.Year);
+		return Base64Encode(nistTime.Day.ToString() + nistTime.Month.ToString("00") + nistTime.Year);
 	}
 
 	public static string Base64Encode(string plainText)

@@ -38,6 +38,7 @@ public class PlatformData
         platformTurretData.direction = direction;
         platformTurretData.weapon       = weapon;
         platformTurretData.shootTime = shootTime;
+        platformTurretData.delay        = delay;
         platformTurretData.stopTime     = stopTime;
         platformTurretData.moveMent     = moveMent;
         platformTurretData.speedY       = speedY;

@@ -13,6 +13,7 @@ public class PlatformTurretData
 	public Weapon weapon;
 	public float shootTime;
 	public float stopTime;
+	public float delay;
 	public PlatformTurretData.MoveMent moveMent;
 	public float speedY;
 }

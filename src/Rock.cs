@@ -84,6 +84,7 @@ public class Rock : KJSpriteBehavior {
 	protected override void OnDeactivate() {
 		if (emitter != null) {
 			emitter.Terminate();
+			emitter = null;
 		}
 		
 		base.OnDeactivate();

@@ -38,6 +38,7 @@ public class WaveController
 
 	private static int waveCount;
 	private static int squadCount;
+	private static bool isEliteWave;
 	private static int approachDir;
 	private static bool approachSwitch = false;
 
@@ -367,6 +368,8 @@ public class WaveController
                 else
 				{
 					WaveController.waveIsRunning = false;
+					KJTime.Remove(WaveController.SpawnRock);
+					KJTime.Remove(WaveController.SpawnSingleMine);
 					KJCanary.Singleton.SwitchToAmbience();
 					WaveController.ClearSpawnTimers();
 					GameController.WinGame();
@@ -436,7 +439,7 @@ public class WaveController
 		// exhausted does the sub-wave batch end.
 		if(squadCount > 0)
 		{
-			SpawnSquad(IsEliteSquad);
+			SpawnSquad(isEliteWave);
 		}
 		else if (waveCount > 0)
         {
@@ -452,7 +455,8 @@ public class WaveController
 			squadCount = 1;
 			
 			waveData = new WaveData();
-			waveData.Calibrate(waveMod, IsEliteSquad, true, false);
+			isEliteWave = IsEliteSquad;
+			waveData.Calibrate(waveMod, isEliteWave, true, false);
 			
 			approachDir = KJDice.Roll(50) ? 1 : -1;
 			approachSwitch = KJDice.Roll(50) ? true : false;
@@ -1288,6 +1292,7 @@ public class WaveController
         WaveController.waveIsRunning = false;
         KJTime.Remove(WaveController.SpawnBrutalMineTime);
         KJTime.Remove(WaveController.SpawnRock);
+        KJTime.Remove(WaveController.SpawnWall);
         KJCanary.Singleton.SwitchToAmbience();
         WaveController.ClearSpawnTimers();
         GameController.WinGame();

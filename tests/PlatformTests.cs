@@ -21,6 +21,8 @@ public class PlatformTests : SectorTest
 		Assert.Equal(3, ProfileController.SubSector);
 		Assert.True(RunUntil(() => ProfileController.SubSector == 4, 2));
 		Assert.Contains("A11ClearPlatform", AchievementManager.posted);
+		RunFor(30);
+		Assert.Empty(Active<PlatformWall>());
 	}
 
 	[Fact]
@@ -41,7 +43,8 @@ public class PlatformTests : SectorTest
 	public void PlatformPlacesTurretsAtItsSlots(PlatformData.TurretType turretType, bool isRight, int slot, float offset)
 	{
 		PlatformData data = new PlatformData { turretType = turretType, isRight = isRight };
-		data.AddTurret(new Weapon(), slot, 2, 1, 0);
+		data.AddTurret(new Weapon(), slot, 2, 1, 0.5f);
+		Assert.Equal(0.5f, data.platformTurretDatas[0].delay);
 		Platform platform = KJActivePool.GetNewOf<Platform>("Platform");
 		platform.Deploy(data);
 		RunFor(1);

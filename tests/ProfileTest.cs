@@ -41,6 +41,7 @@ public abstract class ProfileTest : GameTest
 		ProfileController.GemDoubleAsInt = 1;
 		ProfileController.Rank = 2.5f;
 		ProfileController.ShipParts = 9;
+		ProfileController.MarkRaidTime = 1765700000;
 		ProfileController.SetSector(3);
 		ProfileController.SectorsUnlocked = 3;
 		ProfileController.SubSector = 4;

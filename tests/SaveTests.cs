@@ -53,6 +53,14 @@ public class SaveTests : ProfileTest
 		Assert.Equal(5, Assert.Single(items).seed);
 	}
 
+	[Fact]
+	public void EmptyItemSlotsAreLeftOutOfTheCode()
+	{
+		List<ItemBasic> items = new List<ItemBasic> { null, ItemBasic.LoadItem(1, 2, 0, 0, 0, false), null, ItemBasic.LoadItem(1, 3, 0, 0, 0, false) };
+		DataController.DecodeItems(DataController.EncodeItems(items), items);
+		Assert.Equal(new[] { 2, 3 }, items.ConvertAll(item => item.seed));
+	}
+
 	[Theory]
 	[InlineData("0#1", "0#1#1#0#0#0")]
 	[InlineData("1#0#0#0#0#0#0#1", "1#0#0#0#0#0#0#1")]

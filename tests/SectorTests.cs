@@ -101,6 +101,17 @@ public class SectorTests : SectorTest
 		Assert.NotEmpty(EnemyUnit.allActive);
 	}
 
+	[Fact]
+	public void EliteWaveDeploysAsCalibratedAndTheWinStopsRocksAndMines()
+	{
+		Play(7, 5);
+		Assert.Equal(WaveController.Type.Balanced, WaveController.type);
+		RunUntil(() => ProfileController.SubSector == 6 || EnemyUnit.allActive.Any(u => u.isElite != (u.GetComponent<tk2dSprite>().spriteName == "Elite_RedLaser2")), 600);
+		Assert.Equal(6, ProfileController.SubSector);
+		RunFor(25);
+		Assert.False(RunUntil(() => Active<Rock>().Count + Active<Mine>().Count > 0, 10));
+	}
+
 	[Theory]
 	[InlineData(3, 3, 0, WaveController.Type.BrutalRock, 4.05f)]
 	[InlineData(4, 3, 0, WaveController.Type.BrutalMine, 5.05f)]

@@ -20,6 +20,7 @@ public class ServerTests : ProfileTest
 		SocialController.RequestLoadBigData();
 		Assert.True(saved);
 		AssertProfile();
+		Assert.Equal(1765700000, ProfileController.MarkRaidTime);
 		Assert.True(ProfileController.Singleton.hasGoldReward);
 		Assert.NotNull(SocialController.sessionID);
 	}
@@ -42,10 +43,11 @@ public class ServerTests : ProfileTest
 	}
 
 	[Fact]
-	public void RivalWithoutAFacebookIdIsRefused()
+	public void RivalWithoutAFacebookIdIsRefusedAndTheSaveStillBuilds()
 	{
 		Assert.False(DataController.DecodeRivalData(GameServer.Request(DataController.EncodedSmallData("rival", "nobody"))));
-		Assert.Null(ProfileController.Rival);
+		Assert.Null(ProfileController.Rival.facebook_id);
+		Assert.Null(Field(DataController.EncodedBigData("save"), "tIdOfHelper").stringValue);
 	}
 
 	[Fact]
