@@ -367,12 +367,7 @@ public class WaveController
                 }
                 else
 				{
-					WaveController.waveIsRunning = false;
-					KJTime.Remove(WaveController.SpawnRock);
-					KJTime.Remove(WaveController.SpawnSingleMine);
-					KJCanary.Singleton.SwitchToAmbience();
-					WaveController.ClearSpawnTimers();
-					GameController.WinGame();
+					WaveController.EndGame();
 				}
 			}
 		}
@@ -1285,13 +1280,15 @@ public class WaveController
         KJTime.Add(EndGame,10,1);
    }
     /// <summary>
-    /// Shared win path for timed sectors. It stops every spawner so nothing deploys after WinGame.
+    /// Shared win path of cleared and timed sectors. It stops every spawner so nothing deploys after
+    /// WinGame.
     /// </summary>
     public static void EndGame()
     {
         WaveController.waveIsRunning = false;
         KJTime.Remove(WaveController.SpawnBrutalMineTime);
         KJTime.Remove(WaveController.SpawnRock);
+        KJTime.Remove(WaveController.SpawnSingleMine);
         KJTime.Remove(WaveController.SpawnWall);
         KJCanary.Singleton.SwitchToAmbience();
         WaveController.ClearSpawnTimers();
