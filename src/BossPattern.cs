@@ -43,7 +43,7 @@ public class BossPattern
 	/// Default upper bound is int.MaxValue, so a pattern that never sets maxLevel matches every
 	/// sector at or above its minLevel.
 	/// </summary>
-	public int maxLevel = 2147483647;
+	public int maxLevel = int.MaxValue;
 	public string bossImageName = "Boss1";	
 	public string name = "Boss name ";
 	

@@ -69,11 +69,11 @@ public class Cargo : Unit
 		if (this.isLeftSpawn)
 		{
 			// ±π/2 is straight sideways in the sin/cos direction convention used here.
-			this.targetTravelDirection = 1.57079637f;
+			this.targetTravelDirection = Mathf.PI * 0.5f;
 		}
 		else
 		{
-			this.targetTravelDirection = -1.57079637f;
+			this.targetTravelDirection = -Mathf.PI * 0.5f;
 		}
 		this.travelDirection = (this.faceDirection = this.targetTravelDirection);
 		this.AddTimer(new KJTime.TimeDelegate(this.Run));

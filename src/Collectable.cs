@@ -21,7 +21,7 @@ public class Collectable : KJBehavior
 	public float rot;
 	private float distanceToPlayer;
 	public float yDrop = 45f;
-	private int pullRadius = 10000;
+	private int pullRadius = Collectable.standardRadius;
 	private KJEmitter emitter;
 	public static bool CargoSpawned = false;
 	private tk2dSprite _sprite;
@@ -118,11 +118,11 @@ public class Collectable : KJBehavior
 		}
 		if (type == Collectable.Type.Gem || type == Collectable.Type.Cargo || type == Collectable.Type.Medic)
 		{
-			this.pullRadius = 10000;
+			this.pullRadius = Collectable.standardRadius;
 		}
 		else
 		{
-			this.pullRadius = 2000;
+			this.pullRadius = Collectable.reactorRadius;
 		}
 		this.SetSprite();
 		if (type != Collectable.Type.Gem)
@@ -211,7 +211,7 @@ public class Collectable : KJBehavior
 		this.spin = 0.05f;
 		this.directionChange = 0f;
 		this.rot = 0f;
-		this.direction = 3.14159274f;
+		this.direction = Mathf.PI;
 		this.speed = 90f;
 		// Bounds checks are dropped, so a fixed pickup can leave the screen.
 		this.RemoveTimerOrFlash(new KJTime.TimeDelegate(this.CheckBounds));

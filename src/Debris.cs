@@ -40,7 +40,7 @@ public class Debris : KJSpriteBehavior
 		this.debrisColor = new Color(1.5f, 0.25f, 0f, 1f);
 		this.targetColor = Color.black;
 		this.AddTimer(new KJTime.TimeDelegate(this.Run));
-		this.time = 5f;
+		this.time = Debris.TimeMax;
 	}
 
 	private void Run()
