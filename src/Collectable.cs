@@ -155,10 +155,10 @@ public class Collectable : KJBehavior
 		if (GameController.PlayerUnit.IsAlive)
 		{
 			this.distanceToPlayer = KJMath.DistanceSquared2d(base.gameObject, GameController.Singleton.playerShip);
-			if (this.distanceToPlayer < (float)this.pullRadius)
+			if (this.distanceToPlayer < this.pullRadius)
 			{
 				// Pull is 1 at the player and 0 at the radius edge, up to 7 units per frame.
-				float pullStrength = 1f - this.distanceToPlayer / (float)this.pullRadius;
+				float pullStrength = 1f - this.distanceToPlayer / this.pullRadius;
 				float directionToPlayer = KJMath.DirectionFromPosition(new Vector3(this.x, this.y, 0f), GameController.Singleton.playerShip.transform.position);
 				this.x += pullStrength * Mathf.Sin(directionToPlayer) * 7f;
 				this.y += pullStrength * Mathf.Cos(directionToPlayer) * 7f;

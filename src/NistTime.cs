@@ -41,7 +41,7 @@ public class NistTime
 			string value = Regex.Match(input, "(?<=\\btime=\")[^\"]*").Value;
 			// The time attribute is read as microseconds: 1,500,000 becomes 1,500 ms. The result
 			// has an unspecified Kind.
-			double milliseconds = (double)System.Convert.ToInt64(value) / 1000.0;
+			double milliseconds = System.Convert.ToInt64(value) / 1000.0;
 			dateTime = new DateTime(1970, 1, 1).AddMilliseconds(milliseconds);
 		}
 		// Closing the response also closes the stream the reader was given.
@@ -53,13 +53,12 @@ public class NistTime
 	public static string HourSession(int hour)
 	{
 		DateTime nistTime = GetNistTime();
-		DateTime dateTime = new DateTime(nistTime.Ticks);
 		int value = 0;
 		if (hour != 1)
 		{
 		    // Rounds down to a multiple of hour: with hour 6, 14:xx becomes 12:xx. An hour of zero
 		    // throws DivideByZeroException.
-		    value = dateTime.Hour % hour;
+		    value = nistTime.Hour % hour;
 		    nistTime = nistTime.AddHours(-value);
 		}
 		// The key is the hour, the day of the year and the year.
@@ -69,11 +68,10 @@ public class NistTime
 	public static string DaySession(int day)
 	{
 		DateTime nistTime = GetNistTime();
-		DateTime dateTime = new DateTime(nistTime.Ticks);
 		int value = 0;
 		if (day != 1)
 		{
-		    value = dateTime.Day % day;
+		    value = nistTime.Day % day;
 		    nistTime = nistTime.AddDays(-value);
 		}
 		return Base64Encode(nistTime.Day.ToString() + nistTime.Month.ToString("00") + nistTime.Year);

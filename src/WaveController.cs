@@ -804,8 +804,6 @@ public class WaveController
 		if(!WaveController.waveIsRunning)
 			return;
 		
-		int dir = approachDir;
-		
 		waveDataSingle.Calibrate(0, false, false, false);
 		waveDataSingle.maneuver = SquadManeuver.SUPPORT;
 		waveDataSingle.size = 2;
@@ -813,7 +811,7 @@ public class WaveController
 		
 		GameObject go = new GameObject();
 		Squad squad = go.AddComponent<Squad>();
-		squad.Deploy(waveDataSingle.maneuver, SquadFormation.Type.Line, waveDataSingle.size, waveDataSingle.unitPatterns, dir);
+		squad.Deploy(waveDataSingle.maneuver, SquadFormation.Type.Line, waveDataSingle.size, waveDataSingle.unitPatterns, approachDir);
 	}
 	
 	public static void BurstSpawnBossSquad(int approachDir)
@@ -821,15 +819,13 @@ public class WaveController
 		if(!WaveController.waveIsRunning)
 			return;
 		
-		int dir = approachDir;
-		
 		waveDataSingle.Calibrate(0, false, false, true);
 		waveDataSingle.maneuver = SquadManeuver.SUPPORT;
 		waveDataSingle.size = 3;
 		
 		GameObject go = new GameObject();
 		Squad squad = go.AddComponent<Squad>();
-		squad.Deploy(waveDataSingle.maneuver, SquadFormation.Type.Wedge, waveDataSingle.size, waveDataSingle.unitPatterns, dir);
+		squad.Deploy(waveDataSingle.maneuver, SquadFormation.Type.Wedge, waveDataSingle.size, waveDataSingle.unitPatterns, approachDir);
 	}
 	
 	static void BurstSpawnGems()
