@@ -172,29 +172,29 @@ public class BossPattern
 		CRUSHER_T0.minLevel = 1;
 		CRUSHER_T0.maxLevel = 10;
 		CRUSHER_T0.lifeFactor = 0.8f;
-		SoftSpotPattern spif1 = new SoftSpotPattern();
-		spif1.bossWeaponPattern = BossWeaponPattern.CrusherSpecial;
+		SoftSpotPattern crusherArm = new SoftSpotPattern();
+		crusherArm.bossWeaponPattern = BossWeaponPattern.CrusherSpecial;
 		// The crusher arms set cycleWithWeapon, isCycling and isManual, unlike the destroyer soft
 		// spot, which leaves them at their defaults.
-		spif1.cycleWithWeapon = true;
-		spif1.isCycling = true;
-		spif1.isManual = true;
-		spif1.direction = 1.4557964f;
-		spif1.distance = 98;
-		spif1.lifeFactor = 0.5f;
-		spif1.radius = 25;
-		CRUSHER_T0.AddSoftSpot(spif1);
+		crusherArm.cycleWithWeapon = true;
+		crusherArm.isCycling = true;
+		crusherArm.isManual = true;
+		crusherArm.direction = 1.4557964f;
+		crusherArm.distance = 98;
+		crusherArm.lifeFactor = 0.5f;
+		crusherArm.radius = 25;
+		CRUSHER_T0.AddSoftSpot(crusherArm);
 		
-		spif1 = new SoftSpotPattern();
-		spif1.bossWeaponPattern = BossWeaponPattern.CrusherSpecial;
-		spif1.cycleWithWeapon = true;
-		spif1.isCycling = true;
-		spif1.isManual = true;
-		spif1.direction = -1.4557964f;
-		spif1.distance = 98;
-		spif1.lifeFactor = 0.5f;
-		spif1.radius = 25;
-		CRUSHER_T0.AddSoftSpot(spif1);
+		crusherArm = new SoftSpotPattern();
+		crusherArm.bossWeaponPattern = BossWeaponPattern.CrusherSpecial;
+		crusherArm.cycleWithWeapon = true;
+		crusherArm.isCycling = true;
+		crusherArm.isManual = true;
+		crusherArm.direction = -1.4557964f;
+		crusherArm.distance = 98;
+		crusherArm.lifeFactor = 0.5f;
+		crusherArm.radius = 25;
+		CRUSHER_T0.AddSoftSpot(crusherArm);
 		CRUSHER_T0.cycleGapChain =1f;
 		CRUSHER_T0.cycleGapWeapon = 2f;
 		CRUSHER_T0.cycleGapSwitch = 1f;
@@ -209,27 +209,27 @@ public class BossPattern
 		CRUSHER_T1A.minLevel = 11;
 		CRUSHER_T1A.maxLevel = 50;
 		CRUSHER_T1A.lifeFactor = 0.8f;
-		 spif1 = new SoftSpotPattern();
-		spif1.bossWeaponPattern = BossWeaponPattern.CrusherSpecial;
-		spif1.cycleWithWeapon = true;
-		spif1.isCycling = true;
-		spif1.isManual = true;
-		spif1.direction = 1.4557964f;
-		spif1.distance = 98;
-		spif1.lifeFactor = 0.5f;
-		spif1.radius = 25;
-		CRUSHER_T1A.AddSoftSpot(spif1);
+		 crusherArm = new SoftSpotPattern();
+		crusherArm.bossWeaponPattern = BossWeaponPattern.CrusherSpecial;
+		crusherArm.cycleWithWeapon = true;
+		crusherArm.isCycling = true;
+		crusherArm.isManual = true;
+		crusherArm.direction = 1.4557964f;
+		crusherArm.distance = 98;
+		crusherArm.lifeFactor = 0.5f;
+		crusherArm.radius = 25;
+		CRUSHER_T1A.AddSoftSpot(crusherArm);
 		
-		spif1 = new SoftSpotPattern();
-		spif1.bossWeaponPattern = BossWeaponPattern.CrusherSpecial;
-		spif1.cycleWithWeapon = true;
-		spif1.isCycling = true;
-		spif1.isManual = true;
-		spif1.direction = -1.4557964f;
-		spif1.distance = 98;
-		spif1.lifeFactor = 0.5f;
-		spif1.radius = 25;
-		CRUSHER_T1A.AddSoftSpot(spif1);
+		crusherArm = new SoftSpotPattern();
+		crusherArm.bossWeaponPattern = BossWeaponPattern.CrusherSpecial;
+		crusherArm.cycleWithWeapon = true;
+		crusherArm.isCycling = true;
+		crusherArm.isManual = true;
+		crusherArm.direction = -1.4557964f;
+		crusherArm.distance = 98;
+		crusherArm.lifeFactor = 0.5f;
+		crusherArm.radius = 25;
+		CRUSHER_T1A.AddSoftSpot(crusherArm);
 		CRUSHER_T1A.cycleGapChain = 1f;
 		CRUSHER_T1A.cycleGapSwitch = 7f;
 		CRUSHER_T1A.cycleGapWeapon = 1f;
@@ -241,29 +241,29 @@ public class BossPattern
 		CRUSHER_T1B.minLevel = 11;
 		CRUSHER_T1B.maxLevel = 50;
 		CRUSHER_T1B.lifeFactor = 0.7f;
-		spif1 = new SoftSpotPattern();
+		crusherArm = new SoftSpotPattern();
 		// T1B uses CrusherStandard for its arm soft spots where the other crusher tiers use
 		// CrusherSpecial.
-		spif1.bossWeaponPattern = BossWeaponPattern.CrusherStandard;
-		spif1.cycleWithWeapon = true;
-		spif1.isCycling = true;
-		spif1.isManual = true;
-		spif1.direction = 1.4557964f;
-		spif1.distance = 98;
-		spif1.lifeFactor = 0.5f;
-		spif1.radius = 25;
-		CRUSHER_T1B.AddSoftSpot(spif1);
+		crusherArm.bossWeaponPattern = BossWeaponPattern.CrusherStandard;
+		crusherArm.cycleWithWeapon = true;
+		crusherArm.isCycling = true;
+		crusherArm.isManual = true;
+		crusherArm.direction = 1.4557964f;
+		crusherArm.distance = 98;
+		crusherArm.lifeFactor = 0.5f;
+		crusherArm.radius = 25;
+		CRUSHER_T1B.AddSoftSpot(crusherArm);
 		
-		spif1 = new SoftSpotPattern();
-		spif1.bossWeaponPattern = BossWeaponPattern.CrusherStandard;
-		spif1.cycleWithWeapon = true;
-		spif1.isCycling = true;
-		spif1.isManual = true;
-		spif1.direction = -1.4557964f;
-		spif1.distance = 98;
-		spif1.lifeFactor = 0.5f;
-		spif1.radius = 25;
-		CRUSHER_T1B.AddSoftSpot(spif1);
+		crusherArm = new SoftSpotPattern();
+		crusherArm.bossWeaponPattern = BossWeaponPattern.CrusherStandard;
+		crusherArm.cycleWithWeapon = true;
+		crusherArm.isCycling = true;
+		crusherArm.isManual = true;
+		crusherArm.direction = -1.4557964f;
+		crusherArm.distance = 98;
+		crusherArm.lifeFactor = 0.5f;
+		crusherArm.radius = 25;
+		CRUSHER_T1B.AddSoftSpot(crusherArm);
 		CRUSHER_T1B.cycleGapChain = 1f;
 		CRUSHER_T1B.cycleGapSwitch = 5f;
 		CRUSHER_T1B.cycleGapWeapon = 0.5f;
@@ -276,27 +276,27 @@ public class BossPattern
 		CRUSHER_T2.minLevel = 51;
 		CRUSHER_T2.maxLevel = 999;
 		CRUSHER_T2.lifeFactor = 0.7f;
-		spif1 = new SoftSpotPattern();
-		spif1.bossWeaponPattern = BossWeaponPattern.CrusherSpecial;
-		spif1.cycleWithWeapon = true;
-		spif1.isCycling = true;
-		spif1.isManual = true;
-		spif1.direction = 1.4557964f;
-		spif1.distance = 98;
-		spif1.lifeFactor = 0.5f;
-		spif1.radius = 25;
-		CRUSHER_T2.AddSoftSpot(spif1);
+		crusherArm = new SoftSpotPattern();
+		crusherArm.bossWeaponPattern = BossWeaponPattern.CrusherSpecial;
+		crusherArm.cycleWithWeapon = true;
+		crusherArm.isCycling = true;
+		crusherArm.isManual = true;
+		crusherArm.direction = 1.4557964f;
+		crusherArm.distance = 98;
+		crusherArm.lifeFactor = 0.5f;
+		crusherArm.radius = 25;
+		CRUSHER_T2.AddSoftSpot(crusherArm);
 		
-		spif1 = new SoftSpotPattern();
-		spif1.bossWeaponPattern = BossWeaponPattern.CrusherSpecial;
-		spif1.cycleWithWeapon = true;
-		spif1.isCycling = true;
-		spif1.isManual = true;
-		spif1.direction = -1.4557964f;
-		spif1.distance = 98;
-		spif1.lifeFactor = 0.5f;
-		spif1.radius = 25;
-		CRUSHER_T2.AddSoftSpot(spif1);
+		crusherArm = new SoftSpotPattern();
+		crusherArm.bossWeaponPattern = BossWeaponPattern.CrusherSpecial;
+		crusherArm.cycleWithWeapon = true;
+		crusherArm.isCycling = true;
+		crusherArm.isManual = true;
+		crusherArm.direction = -1.4557964f;
+		crusherArm.distance = 98;
+		crusherArm.lifeFactor = 0.5f;
+		crusherArm.radius = 25;
+		CRUSHER_T2.AddSoftSpot(crusherArm);
 		CRUSHER_T2.cycleGapChain = .5f;
 		CRUSHER_T2.cycleGapSwitch = 4f;
 		CRUSHER_T2.cycleGapWeapon = 1f;
@@ -821,9 +821,9 @@ public class BossPattern
 			BossPattern thisPattern = allPatterns[i];
 			// The level parameter is never read; range filtering uses the current sector id, so
 			// every pattern is tested against the same value on each pass.
-			int level2 = ProfileController.SectorId;
+			int sectorId = ProfileController.SectorId;
 			
-			if (thisPattern.minLevel <= level2 && thisPattern.maxLevel >= level2)
+			if (thisPattern.minLevel <= sectorId && thisPattern.maxLevel >= sectorId)
 			{
 				if (thisPattern == CRUSHER_T0 || thisPattern == CRUSHER_T1A || thisPattern == CRUSHER_T1B || thisPattern == CRUSHER_T2)
 				{

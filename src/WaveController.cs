@@ -610,10 +610,10 @@ public class WaveController
         // The index is not bounded. With spawns at 0 s and every 11 s until EndPlatform at 66 s,
         // about 6 or 7 patterns are needed, so allPatterns must hold at least that many.
         PlatformPattern platformChoice = platformList[platformIndex];
-        foreach (PlatformData platform2 in platformChoice.platformData)
+        foreach (PlatformData platformData in platformChoice.platformData)
         {
             Platform platform = KJActivePool.GetNewOf<Platform>("Platform");
-            platform.Deploy(platform2);
+            platform.Deploy(platformData);
          }
         platformIndex++;
         
